@@ -1,0 +1,11 @@
+using System.Web.UI;
+
+namespace LorbeVel
+{
+    internal static class AuthConfig
+    {
+        public static void RegisterOpenAuth()
+        {
+        }
+    }
+}
