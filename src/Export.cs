@@ -53,7 +53,7 @@ public class Export
                 PdfPCell cell = null;
                 for (int k = 0; k < dt.Columns.Count; k++)
                 {
-                    var headerFont = FontFactory.GetFont("Helvetica", 14, Font.BOLD, BaseColor.WHITE);
+                    var headerFont = FontFactory.GetFont("Helvetica", 14, Font.BOLD, BaseColor.White);
                     PdfPCell cell1 = new PdfPCell(new Phrase(dt.Columns[k].ColumnName, headerFont));
                     cell1.HorizontalAlignment = Element.ALIGN_CENTER;
                     cell1.VerticalAlignment = Element.ALIGN_CENTER;

@@ -17,7 +17,7 @@ namespace LorbeVel
 {
     public partial class SAPExcelCompare : System.Web.UI.Page
     {
-        string apiUrl = "http://leadapi.example/Lead_API/";
+        string apiUrl = System.Configuration.ConfigurationManager.AppSettings["LeadApiUrl"];
         protected void Page_Load(object sender, EventArgs e)
         {
             if (!IsPostBack)
@@ -115,7 +115,7 @@ namespace LorbeVel
                             PdfPCell cell = null;
                             for (int k = 0; k < dt.Columns.Count; k++)
                             {
-                                var headerFont = FontFactory.GetFont("Helvetica", 8, Font.BOLD, BaseColor.WHITE);
+                                var headerFont = FontFactory.GetFont("Helvetica", 8, Font.BOLD, BaseColor.White);
                                 PdfPCell cell1 = new PdfPCell(new Phrase(dt.Columns[k].ColumnName, headerFont));
                                 cell1.HorizontalAlignment = Element.ALIGN_CENTER;
                                 cell1.VerticalAlignment = Element.ALIGN_CENTER;

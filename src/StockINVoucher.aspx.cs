@@ -19,7 +19,7 @@ namespace LorbeVel
 {
     public partial class StockINVoucher : System.Web.UI.Page
     {
-        String apiUrl = "http://10.10.20.63/ObleRen_API/";
+        String apiUrl = System.Configuration.ConfigurationManager.AppSettings["StockApiUrl"];
         protected void Page_Load(object sender, EventArgs e)
         {
 
@@ -100,7 +100,7 @@ namespace LorbeVel
                                 PdfPCell cell = null;
                                 for (int i = 0; i < dtblTable.Columns.Count; i++)
                                 {
-                                    iTextSharp.text.Font TimesRoman = iTextSharp.text.FontFactory.GetFont("Helvetica", 8f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.WHITE);
+                                    iTextSharp.text.Font TimesRoman = iTextSharp.text.FontFactory.GetFont("Helvetica", 8f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.White);
                                     PdfPCell cell1 = new PdfPCell(new Phrase(dtblTable.Columns[i].ColumnName, TimesRoman));
                                     cell1.HorizontalAlignment = PdfPCell.ALIGN_CENTER;
                                     cell1.VerticalAlignment = PdfPCell.ALIGN_MIDDLE;

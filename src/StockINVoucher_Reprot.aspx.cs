@@ -32,7 +32,7 @@ namespace LorbeVel
         protected System.Web.UI.WebControls.Button btnss;
         protected System.Web.UI.WebControls.Button btnsssss;
 
-        private string apiUrl = "http://203.0.113.10/ObleRen_API/";
+        private string apiUrl = System.Configuration.ConfigurationManager.AppSettings["StockApiUrl"];
         protected void Page_Load(object sender, EventArgs e)
         {
             // Branches are bound only on the first load; on postbacks view state restores the list
@@ -183,7 +183,7 @@ namespace LorbeVel
 
                             for (int i = 0; i <= dt.Columns.Count - 1; i++)
                             {
-                                Font ft = FontFactory.GetFont("Helvetica", (float)(8), (int)Font.BOLD, BaseColor.WHITE);
+                                Font ft = FontFactory.GetFont("Helvetica", (float)(8), (int)Font.BOLD, BaseColor.White);
                                 PdfPCell cell = new PdfPCell(new Phrase((dt.Columns[i].ColumnName), ft));
 
                                 cell.HorizontalAlignment = Element.ALIGN_CENTER;
