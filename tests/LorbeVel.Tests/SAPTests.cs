@@ -15,13 +15,6 @@ namespace LorbeVel.Tests
             return browser;
         }
 
-        static string[] Download(Browser browser, params string[] idsAndValues)
-        {
-            string body = browser.Post(idsAndValues);
-            Assert.True(browser.IsDownload(".xls"));
-            return Browser.Rows(body);
-        }
-
         [Fact]
         public void GetFilesListsTheSAPFilesOfTheDate()
         {
@@ -41,7 +34,7 @@ namespace LorbeVel.Tests
         public void SAPRowsThatTheScansOfTheDateDoNotHold()
         {
             Assert.Equal(new[] { "ItemCode|Qty|Type", "IT-200|15|Issue", "IT-600|7|Receive" },
-                Download(WithFiles("SAPExcelCompare.aspx", "2026-11-02"), "hfFromDate", "2026-11-02",
+                WithFiles("SAPExcelCompare.aspx", "2026-11-02").Download("hfFromDate", "2026-11-02",
                     "ddlFileName", "SAP_Transfer_20261102.xlsx", "btnScanned_Not_Found_Transfer", "x"));
         }
 
@@ -49,7 +42,7 @@ namespace LorbeVel.Tests
         public void ScansOfTheDateThatTheSAPFileDoesNotHold()
         {
             Assert.Equal(new[] { "Date|ItemCode|Qty|Type", "2026-11-12|IT-800|2|Receive" },
-                Download(WithFiles("SAPExcelCompare.aspx", "2026-11-12"), "hfFromDate", "2026-11-12",
+                WithFiles("SAPExcelCompare.aspx", "2026-11-12").Download("hfFromDate", "2026-11-12",
                     "ddlFileName", "SAP_Transfer_20261112.xlsx", "btnNot_Found_in_SAP_Excel_Transfer", "x"));
         }
 
@@ -67,7 +60,7 @@ namespace LorbeVel.Tests
                 "IT-300|8|8|0",
                 "IT-100|10|0|10",
                 "IT-800|0|2|-2" },
-                Download(WithFiles("SAPExcelCompare_qty.aspx", "2026-11-02"), "hfFromDate", "2026-11-02",
+                WithFiles("SAPExcelCompare_qty.aspx", "2026-11-02").Download("hfFromDate", "2026-11-02",
                     "ddlFileName", "SAP_Receipt_20261102.xlsx", "hfSAPFromDate", "2026-11-01", "hfSAPToDate", "2026-11-30",
                     "ddlReportType", "Receive", "btnScanned_Not_Found_Transfer", "x"));
         }

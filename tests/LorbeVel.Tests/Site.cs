@@ -57,9 +57,14 @@ namespace LorbeVel.Tests
             return body;
         }
 
-        public bool IsDownload(string extension) =>
-            Response.Content.Headers.GetValues("Content-Disposition").Single().StartsWith("attachment") &&
-            Response.Content.Headers.GetValues("Content-Disposition").Single().EndsWith(extension);
+        // Posts the form and gives back the rows of the .xls attachment that it answers with.
+        public string[] Download(params string[] idsAndValues)
+        {
+            string body = Post(idsAndValues);
+            string disposition = Response.Content.Headers.GetValues("Content-Disposition").Single();
+            Assert.True(disposition.StartsWith("attachment") && disposition.EndsWith(".xls"));
+            return Rows(body);
+        }
 
         // The rows of the HTML table that an .xls download holds, header first, each as its cells joined by "|".
         public static string[] Rows(string table) =>

@@ -5,13 +5,6 @@ namespace LorbeVel.Tests
     [Collection("site")]
     public class StockTests
     {
-        static string[] Download(Browser browser, params string[] idsAndValues)
-        {
-            string body = browser.Post(idsAndValues);
-            Assert.True(browser.IsDownload(".xls"));
-            return Browser.Rows(body);
-        }
-
         [Fact]
         public void StockInVoucherItemDetail()
         {
@@ -22,7 +15,7 @@ namespace LorbeVel.Tests
                 "SIV-1003|2026-11-12|1|IT-100|Copper Cable|25",
                 "SIV-1003|2026-11-12|1|IT-400|MCB|12",
                 "SIV-1004|2026-11-20|3|IT-200|PVC Pipe|30" },
-                Download(browser, "hfFromDate", "2026-11-12", "hfToDate", "2026-11-20", "btnss", "Item Detail"));
+                browser.Download("hfFromDate", "2026-11-12", "hfToDate", "2026-11-20", "btnss", "Item Detail"));
         }
 
         [Fact]
@@ -34,7 +27,7 @@ namespace LorbeVel.Tests
                 "VoucherNo|VoucherDate|BranchID|Lines|TotalQty",
                 "SIV-1001|2026-11-02|1|2|55",
                 "SIV-1002|2026-11-05|2|1|8" },
-                Download(browser, "hfFromDate", "2026-11-01", "hfToDate", "2026-11-10", "btnsssss", "Voucher"));
+                browser.Download("hfFromDate", "2026-11-01", "hfToDate", "2026-11-10", "btnsssss", "Voucher"));
         }
 
         [Fact]
@@ -54,7 +47,7 @@ namespace LorbeVel.Tests
                 "SIV-1001|2026-11-02|1|IT-200|PVC Pipe|15",
                 "SIV-1003|2026-11-12|1|IT-100|Copper Cable|25",
                 "SIV-1003|2026-11-12|1|IT-400|MCB|12" },
-                Download(browser, "ddlBranch", "1", "hfFromDate", "2026-11-01", "hfToDate", "2026-11-30", "btnss", "Item Detail"));
+                browser.Download("ddlBranch", "1", "hfFromDate", "2026-11-01", "hfToDate", "2026-11-30", "btnss", "Item Detail"));
         }
 
         [Fact]
@@ -65,7 +58,7 @@ namespace LorbeVel.Tests
             Assert.Equal(new[] {
                 "VoucherNo|VoucherDate|BranchID|Lines|TotalQty",
                 "SIV-1004|2026-11-20|3|1|30" },
-                Download(browser, "ddlBranch", "3", "hfFromDate", "2026-11-01", "hfToDate", "2026-12-31", "btnsssss", "Voucher"));
+                browser.Download("ddlBranch", "3", "hfFromDate", "2026-11-01", "hfToDate", "2026-12-31", "btnsssss", "Voucher"));
         }
 
         [Fact]
@@ -84,7 +77,7 @@ namespace LorbeVel.Tests
                 "Date|BranchID|ItemCode|InQty|OutQty",
                 "2026-11-02|1|IT-100|40|0",
                 "2026-11-04|1|IT-100|0|12" },
-                Download(browser, "ddlBranch", "1", "hfFromDate", "2026-11-01", "hfToDate", "2026-11-10", "btnss", "Stock In/Out"));
+                browser.Download("ddlBranch", "1", "hfFromDate", "2026-11-01", "hfToDate", "2026-11-10", "btnss", "Stock In/Out"));
         }
 
         [Fact]
