@@ -20,7 +20,11 @@ nohup fastcgi-mono-server4 /applications=/:"$PWD/src/" /socket=tcp:127.0.0.1:908
 echo $! > "$run/fastcgi.pid"
 nginx -p "$PWD/" -c host/nginx.conf -e "$run/nginx.log"
 for i in $(seq 120); do
-    curl -sf -o /dev/null http://127.0.0.1:8085/Login.aspx && break
+    if curl -sf -o /dev/null http://127.0.0.1:8085/Login.aspx; then
+        echo "LorbeVel: http://127.0.0.1:8085/Login.aspx"
+        exit 0
+    fi
     sleep 1
 done
-echo "LorbeVel: http://127.0.0.1:8085/Login.aspx"
+echo "The site did not answer; see the logs in $run" >&2
+exit 1
