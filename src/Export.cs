@@ -17,7 +17,7 @@ public class Export
         gv.DataBind();
 
         Response.ClearContent();
-        Response.AddHeader("content-disposition", "attachment; filename=" + filename + "_" + DateTime.Now.ToString() + ".xls");
+        Response.AddHeader("content-disposition", "attachment; filename=\"" + filename + "_" + DateTime.Now.ToString() + ".xls\"");
         Response.ContentType = "application/excel";
 
         StringWriter stringwriter = new StringWriter();
@@ -56,7 +56,7 @@ public class Export
                     var headerFont = FontFactory.GetFont("Helvetica", 14, Font.BOLD, BaseColor.White);
                     PdfPCell cell1 = new PdfPCell(new Phrase(dt.Columns[k].ColumnName, headerFont));
                     cell1.HorizontalAlignment = Element.ALIGN_CENTER;
-                    cell1.VerticalAlignment = Element.ALIGN_CENTER;
+                    cell1.VerticalAlignment = Element.ALIGN_MIDDLE;
                     cell1.BackgroundColor = new BaseColor(158, 81, 0);
                     HeaderTable.AddCell(cell1);
                 }
@@ -81,8 +81,7 @@ public class Export
 
             document.Close();
             Response.ContentType = "application/pdf";
-            Response.AddHeader("content-disposition", "attachment; filename= " + filename + "_" + DateTime.Now.ToString() + ".pdf");
-            HttpContext.Current.Response.Write(document);
+            Response.AddHeader("content-disposition", "attachment; filename= \"" + filename + "_" + DateTime.Now.ToString() + ".pdf\"");
             Response.Flush();
 
             Response.End();

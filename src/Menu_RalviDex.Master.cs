@@ -10,7 +10,7 @@ namespace LorbeVel
         protected void Page_Load(object sender, EventArgs e)
         {
 
-                Session.Add("UserID", hfUserID.Value.ToString());
+                hfUserID.Value = Convert.ToString(Session["UserID"]);
             
            
 

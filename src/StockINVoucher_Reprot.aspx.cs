@@ -132,8 +132,9 @@ namespace LorbeVel
 
                     Response.ClearContent();
                     // DateTime.Now.ToString() uses the server culture, so the file name can
-                    // contain slashes, colons and spaces; the header value is not quoted.
-                    Response.AddHeader("content-disposition", "attachment; filename=" + filename + "_" + DateTime.Now.ToString() + ".xls");
+                    // contain slashes, colons and spaces; the header value is quoted, so they stay
+                    // in the name and the .xls extension is kept.
+                    Response.AddHeader("content-disposition", "attachment; filename=\"" + filename + "_" + DateTime.Now.ToString() + ".xls\"");
                     Response.ContentType = "application/excel";
                     var sw = new StringWriter();
                     var htw = new HtmlTextWriter(sw);
@@ -187,7 +188,7 @@ namespace LorbeVel
                                 PdfPCell cell = new PdfPCell(new Phrase((dt.Columns[i].ColumnName), ft));
 
                                 cell.HorizontalAlignment = Element.ALIGN_CENTER;
-                                cell.VerticalAlignment = Element.ALIGN_CENTER;
+                                cell.VerticalAlignment = Element.ALIGN_MIDDLE;
                                 cell.BackgroundColor = new BaseColor(158, 81, 0);
 
                                 _with1.AddCell(cell);
@@ -210,10 +211,7 @@ namespace LorbeVel
                         doc.Close();
 
                         Response.ContentType = "application/pdf";
-                        Response.AddHeader("content-disposition", "attachment; filename= " + filename + "_" + DateTime.Now.ToString() + ".pdf");
-                        // Response.Write(doc) writes the Document object's ToString text after the
-                        // PDF bytes, appending it to the output.
-                        HttpContext.Current.Response.Write(doc);
+                        Response.AddHeader("content-disposition", "attachment; filename= \"" + filename + "_" + DateTime.Now.ToString() + ".pdf\"");
 
                         Response.Flush();
                         // As in the EXCEL case, Response.End throws ThreadAbortException, which
@@ -333,8 +331,9 @@ namespace LorbeVel
                             // produces a sheet with no header row at all.
                             wSheet.Cells[i + 1, j + 1] = p_dtData.Columns[j].ColumnName;
                             // This sets the font colour of every cell on the sheet, not only the
-                            // header cell, and repeats it once per column.
-                            wSheet.Cells.Font.Color = System.Drawing.Color.Black;
+                            // header cell, and repeats it once per column; Excel takes the colour
+                            // as its OLE number.
+                            wSheet.Cells.Font.Color = System.Drawing.ColorTranslator.ToOle(System.Drawing.Color.Black);
                         }
                         // Filling datatable to excelsheet cells. Date is converted to text format while filling the excel sheets. 
 
@@ -394,15 +393,19 @@ namespace LorbeVel
             }
             catch (Exception excelEx)
             {
+                throw;
             }
 
             finally
             {
 
-                // Only the managed references are cleared here; the COM objects are not released,
-                // and when an exception skips Quit the Excel process keeps running.
+                // The references are cleared and collected, so their COM objects are released and
+                // the Excel process ends, also when an exception skipped Quit.
                 wSheet = null;
                 wBook = null;
+                excelApp = null;
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
             }
 
            

@@ -83,7 +83,7 @@ namespace LorbeVel
                         GridView2.DataSource = Dt;
                         GridView2.DataBind();
                         Response.ClearContent();
-                        Response.AddHeader("content-disposition", "attachment; filename=" + filename + "_" + DateTime.Now.ToString() + ".xls");
+                        Response.AddHeader("content-disposition", "attachment; filename=\"" + filename + "_" + DateTime.Now.ToString() + ".xls\"");
                         Response.ContentType = "application/excel";
                         StringWriter sw = new StringWriter();
                         HtmlTextWriter htw = new HtmlTextWriter(sw);
@@ -137,8 +137,7 @@ namespace LorbeVel
 
                             document.Close();
                             Response.ContentType = "application/pdf";
-                            Response.AddHeader("content-disposition", "attachment; filename= " + filename + "_" + DateTime.Now.ToString() + ".pdf");
-                            HttpContext.Current.Response.Write(document);
+                            Response.AddHeader("content-disposition", "attachment; filename= \"" + filename + "_" + DateTime.Now.ToString() + ".pdf\"");
                             Response.Flush();
                             Response.End();
                         }

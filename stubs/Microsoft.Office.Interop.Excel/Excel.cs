@@ -1,6 +1,7 @@
 // Stand-in for Microsoft Excel's interop API (Excel cannot run here): only the members the site calls.
 // Cells keep the values written into them; SaveAs writes them to the named file as plain text,
-// a line a row, the cells of a row separated by tabs. Formats are accepted and not kept.
+// a line a row, the cells of a row separated by tabs. Formats are accepted and not kept; a colour,
+// as in Excel, must be a number (an OLE colour), or setting it throws.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -90,7 +91,8 @@ namespace Microsoft.Office.Interop.Excel
 
     public class Font
     {
-        public object Color { get; set; }
+        private double color;
+        public object Color { get => color; set => color = Convert.ToDouble(value); }
         public object Bold { get; set; }
         public object Name { get; set; }
         public object Size { get; set; }
@@ -98,6 +100,7 @@ namespace Microsoft.Office.Interop.Excel
 
     public class Interior
     {
-        public object Color { get; set; }
+        private double color;
+        public object Color { get => color; set => color = Convert.ToDouble(value); }
     }
 }

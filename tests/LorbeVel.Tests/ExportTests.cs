@@ -110,6 +110,10 @@ namespace LorbeVel.Tests
             Assert.Equal(new[] { "VoucherNo\tItemCode\tQty", "SIV-1001\tIT-100\t40", "SIV-1001\tIT-200\t15", "SIV-1003\tIT-400\t12" },
                 File.ReadAllLines(file));
             File.Delete(file);
+            // A save that fails reaches the caller.
+            Directory.CreateDirectory(file);
+            try { Assert.ThrowsAny<Exception>(() => Request(r => new StockINVoucher_Reprot().WriteDataIntoExcelWithFormats(Table()))); }
+            finally { Directory.Delete(file); }
         }
     }
 }

@@ -28,5 +28,14 @@ namespace LorbeVel.Tests
             foreach (string control in controls)
                 Assert.Contains(control + "\"", html);
         }
+
+        // The master shows the session's user in hfUserID and takes no user from the posted form.
+        [Fact]
+        public void TheMasterKeepsTheSessionsUser()
+        {
+            var browser = new Browser();
+            Assert.Contains("id=\"ctl00_hfUserID\" type=\"hidden\" value=\"2\"", browser.Open("StockInOutReport.aspx?SUIS=2"));
+            Assert.Contains("id=\"ctl00_hfUserID\" type=\"hidden\" value=\"2\"", browser.Post("ctl00$hfUserID", "1"));
+        }
     }
 }

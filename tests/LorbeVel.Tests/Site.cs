@@ -30,7 +30,7 @@ namespace LorbeVel.Tests
     public class SiteCollection : ICollectionFixture<Site> { }
 
     // Opens pages and posts their form back as a browser does: the hidden fields of the page it shows,
-    // with the fields and the button given, named as the content page names its controls.
+    // with the fields and the button given, named as the content page names its controls (or in full).
     public class Browser
     {
         readonly HttpClient client = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:8085/") };
@@ -50,7 +50,7 @@ namespace LorbeVel.Tests
             var fields = Regex.Matches(html, "<input type=\"hidden\" name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\"")
                 .Cast<Match>().Select(m => new KeyValuePair<string, string>(m.Groups[1].Value, m.Groups[2].Value)).ToList();
             for (int i = 0; i < idsAndValues.Length; i += 2)
-                fields.Add(new KeyValuePair<string, string>("ctl00$ContentPlaceHolder1$" + idsAndValues[i], idsAndValues[i + 1]));
+                fields.Add(new KeyValuePair<string, string>((idsAndValues[i].Contains("$") ? "" : "ctl00$ContentPlaceHolder1$") + idsAndValues[i], idsAndValues[i + 1]));
             Response = client.PostAsync(page, new FormUrlEncodedContent(fields)).Result;
             string body = Response.Content.ReadAsStringAsync().Result;
             if (Response.Content.Headers.ContentType.MediaType == "text/html") html = body;
@@ -61,8 +61,8 @@ namespace LorbeVel.Tests
         public string[] Download(params string[] idsAndValues)
         {
             string body = Post(idsAndValues);
-            string disposition = Response.Content.Headers.GetValues("Content-Disposition").Single();
-            Assert.True(disposition.StartsWith("attachment") && disposition.EndsWith(".xls"));
+            var disposition = Response.Content.Headers.ContentDisposition;
+            Assert.True(disposition.DispositionType == "attachment" && disposition.FileName.Trim('"').EndsWith(".xls"));
             return Rows(body);
         }
 
