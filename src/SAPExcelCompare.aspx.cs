@@ -33,9 +33,9 @@ namespace LorbeVel
                 DateValue = hfFromDate.Value
             };
             string jsonData = new JavaScriptSerializer().Serialize(data);
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             HttpContent contentpost = new StringContent(jsonData, Encoding.UTF8, "application/json");
-            HttpResponseMessage res = client.PostAsync(apiUrl + "api/SAPExcelData/fetchFileName", contentpost).Result;
+            using HttpResponseMessage res = client.PostAsync(apiUrl + "api/SAPExcelData/fetchFileName", contentpost).Result;
             if (res.IsSuccessStatusCode)
             {
                
@@ -62,9 +62,9 @@ namespace LorbeVel
                 Selected_Date = hfFromDate.Value,
             };
             string jsonData = new JavaScriptSerializer().Serialize(data1);
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             HttpContent contentpost = new StringContent(jsonData, Encoding.UTF8, "application/json");
-            HttpResponseMessage res = client.PostAsync(apiUrl + "api/SAPExcelData/fetchSAPExcel_compare_withScandata", contentpost).Result;
+            using HttpResponseMessage res = client.PostAsync(apiUrl + "api/SAPExcelData/fetchSAPExcel_compare_withScandata", contentpost).Result;
             if (res.IsSuccessStatusCode)
             {
                 var response = res.Content.ReadAsStringAsync().Result;
@@ -174,9 +174,9 @@ namespace LorbeVel
                 Selected_Date = hfFromDate.Value,
             };
             string jsonData = new JavaScriptSerializer().Serialize(data1);
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             HttpContent contentpost = new StringContent(jsonData, Encoding.UTF8, "application/json");
-            HttpResponseMessage res = client.PostAsync(apiUrl + "api/SAPExcelData/fetchScandata_compare_with_SAPExcel", contentpost).Result;
+            using HttpResponseMessage res = client.PostAsync(apiUrl + "api/SAPExcelData/fetchScandata_compare_with_SAPExcel", contentpost).Result;
             if (res.IsSuccessStatusCode)
             {
                 var response = res.Content.ReadAsStringAsync().Result;

@@ -58,9 +58,9 @@ namespace LorbeVel
                 DateValue = hfFromDate.Value
             };
             string jsonData = new JavaScriptSerializer().Serialize(data);
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             HttpContent contentpost = new StringContent(jsonData, Encoding.UTF8, "application/json");
-            HttpResponseMessage res = client.PostAsync(apiUrl + "api/SAPExcelData/fetchFileName", contentpost).Result;
+            using HttpResponseMessage res = client.PostAsync(apiUrl + "api/SAPExcelData/fetchFileName", contentpost).Result;
             if (res.IsSuccessStatusCode)
             {
                
@@ -90,9 +90,9 @@ namespace LorbeVel
                 Selected_date2 = hfSAPToDate.Value
             };
             string jsonData = new JavaScriptSerializer().Serialize(data1);
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             HttpContent contentpost = new StringContent(jsonData, Encoding.UTF8, "application/json");
-            HttpResponseMessage res = client.PostAsync(apiUrl + "api/SAPExcelData/fetchData_Compare_Issue_Receipt_WithSAPFile", contentpost).Result;
+            using HttpResponseMessage res = client.PostAsync(apiUrl + "api/SAPExcelData/fetchData_Compare_Issue_Receipt_WithSAPFile", contentpost).Result;
             if (res.IsSuccessStatusCode)
             {
                 var response = res.Content.ReadAsStringAsync().Result;

@@ -29,9 +29,9 @@ namespace LorbeVel
             g<string, string> transfer = new g<string, string>(hfFromDate.Value, hfToDate.Value);
             JavaScriptSerializer js = new JavaScriptSerializer();
             string json = js.Serialize(transfer);
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             HttpContent content = new StringContent(json, Encoding.UTF8, "application/json");
-            HttpResponseMessage response = client.PostAsync(apiUrl + "api/Stock/FetchStockIn_ItemDetail", content).Result;
+            using HttpResponseMessage response = client.PostAsync(apiUrl + "api/Stock/FetchStockIn_ItemDetail", content).Result;
             if (response.IsSuccessStatusCode)
             {
                 string responseString = response.Content.ReadAsStringAsync().Result;
@@ -46,9 +46,9 @@ namespace LorbeVel
             g<string, string> transfer = new g<string, string>(hfFromDate.Value, hfToDate.Value);
             JavaScriptSerializer js = new JavaScriptSerializer();
             string json = js.Serialize(transfer);
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             HttpContent content = new StringContent(json, Encoding.UTF8, "application/json");
-            HttpResponseMessage response = client.PostAsync(apiUrl + "api/Stock/fetchStockInVoucher_Excel", content).Result;
+            using HttpResponseMessage response = client.PostAsync(apiUrl + "api/Stock/fetchStockInVoucher_Excel", content).Result;
             if (response.IsSuccessStatusCode)
             {
                 string responseString = response.Content.ReadAsStringAsync().Result;

@@ -47,12 +47,12 @@ namespace LorbeVel
         {
             d<string> obj = new d<string>("1");
             var jsonObj = new JavaScriptSerializer().Serialize(obj);
-            var client = new HttpClient();
+            using var client = new HttpClient();
             var content = new StringContent(jsonObj, Encoding.UTF8, "application/json");
 
             // .Result blocks the request thread until the service answers; a new HttpClient is
             // created on every call.
-            HttpResponseMessage response = client.PostAsync(apiUrl + "api/Branch/fetchBranch_UserRingh", content).Result;
+            using HttpResponseMessage response = client.PostAsync(apiUrl + "api/Branch/fetchBranch_UserRingh", content).Result;
             // On a non-success status the dropdown stays empty and no error is shown.
             if (response.IsSuccessStatusCode)
             {
@@ -77,10 +77,10 @@ namespace LorbeVel
 
             var jsonObjUpload = new JavaScriptSerializer().Serialize(objUpload);
 
-            var clientUpload = new HttpClient();
+            using var clientUpload = new HttpClient();
             var contentUpload = new StringContent(jsonObjUpload, Encoding.UTF8, "application/json");
 
-            HttpResponseMessage responseUpload = clientUpload.PostAsync(apiUrl + "api/Stock/FetchStockIN_ItemDetail", contentUpload).Result;
+            using HttpResponseMessage responseUpload = clientUpload.PostAsync(apiUrl + "api/Stock/FetchStockIN_ItemDetail", contentUpload).Result;
             if (responseUpload.IsSuccessStatusCode)
             {
                 string jSonData = responseUpload.Content.ReadAsStringAsync().Result;
@@ -100,10 +100,10 @@ namespace LorbeVel
 
             var jsonObjUpload = new JavaScriptSerializer().Serialize(objUpload);
 
-            var clientUpload = new HttpClient();
+            using var clientUpload = new HttpClient();
             var contentUpload = new StringContent(jsonObjUpload, Encoding.UTF8, "application/json");
 
-            HttpResponseMessage responseUpload = clientUpload.PostAsync(apiUrl + "api/Stock/fetchStockInVoucher_Excel", contentUpload).Result;
+            using HttpResponseMessage responseUpload = clientUpload.PostAsync(apiUrl + "api/Stock/fetchStockInVoucher_Excel", contentUpload).Result;
             if (responseUpload.IsSuccessStatusCode)
             {
                 string jSonData = responseUpload.Content.ReadAsStringAsync().Result;
@@ -248,9 +248,7 @@ namespace LorbeVel
             HttpContext.Current.Response.Write("<!DOCTYPE HTML PUBLIC \"-//W3C//DTD HTML 4.0 Transitional//EN\">");
             HttpContext.Current.Response.AddHeader("Content-Disposition", "attachment;filename=Reports.xls");
             HttpContext.Current.Response.Charset = "utf-8";
-            // Charset says utf-8 but the body is encoded with windows-1250, so characters outside
-            // that code page are replaced.
-            HttpContext.Current.Response.ContentEncoding = Encoding.GetEncoding("windows-1250");
+            HttpContext.Current.Response.ContentEncoding = Encoding.UTF8;
             //sets font
             HttpContext.Current.Response.Write("<font style='font-size:10.0pt; font-family:Calibri;'>");
             HttpContext.Current.Response.Write("<BR><BR><BR>");

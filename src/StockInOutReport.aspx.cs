@@ -41,9 +41,9 @@ namespace LorbeVel
             d<string> id = new d<string>(strUserID);
             JavaScriptSerializer js = new JavaScriptSerializer();
             string json = js.Serialize(id);
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             HttpContent content = new StringContent(json, Encoding.UTF8, "application/json");
-            HttpResponseMessage response = client.PostAsync(apiUrl + "api/Branch/fetchBranch_UserRingh", content).Result;
+            using HttpResponseMessage response = client.PostAsync(apiUrl + "api/Branch/fetchBranch_UserRingh", content).Result;
 
             if (response.IsSuccessStatusCode)
             {
@@ -60,9 +60,9 @@ namespace LorbeVel
             f<string, string, string> transfer = new f<string, string, string>(ddlBranch.SelectedValue.ToString(), hfFromDate.Value, hfToDate.Value);
             JavaScriptSerializer js = new JavaScriptSerializer();
             string json = js.Serialize(transfer);
-            HttpClient client = new HttpClient();
+            using HttpClient client = new HttpClient();
             HttpContent content = new StringContent(json, Encoding.UTF8, "application/json");
-            HttpResponseMessage response = client.PostAsync(apiUrl + "api/Stock/FetchStock_IN_Out", content).Result;
+            using HttpResponseMessage response = client.PostAsync(apiUrl + "api/Stock/FetchStock_IN_Out", content).Result;
             if (response.IsSuccessStatusCode)
             {
                 string responseString = response.Content.ReadAsStringAsync().Result;
