@@ -26,7 +26,7 @@ namespace LorbeVel
         }
         public void PopulateGridView()
         {
-            g<string, string> transfer = new g<string, string>(hfFromDate.Value, hfToDate.Value);
+            Tuple<string, string> transfer = new Tuple<string, string>(hfFromDate.Value, hfToDate.Value);
             JavaScriptSerializer js = new JavaScriptSerializer();
             string json = js.Serialize(transfer);
             using HttpClient client = new HttpClient();
@@ -43,7 +43,7 @@ namespace LorbeVel
 
         public void PopulateVoucher()
         {
-            g<string, string> transfer = new g<string, string>(hfFromDate.Value, hfToDate.Value);
+            Tuple<string, string> transfer = new Tuple<string, string>(hfFromDate.Value, hfToDate.Value);
             JavaScriptSerializer js = new JavaScriptSerializer();
             string json = js.Serialize(transfer);
             using HttpClient client = new HttpClient();

@@ -9,7 +9,6 @@ using System.Web.Script.Serialization;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using LorbeVel.BE;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using Microsoft.Office.Interop.Excel;
@@ -45,7 +44,7 @@ namespace LorbeVel
 
         public void BindBranch()
         {
-            d<string> obj = new d<string>("1");
+            Tuple<string> obj = new Tuple<string>("1");
             var jsonObj = new JavaScriptSerializer().Serialize(obj);
             using var client = new HttpClient();
             var content = new StringContent(jsonObj, Encoding.UTF8, "application/json");
@@ -73,7 +72,7 @@ namespace LorbeVel
         {
             // The dates come from the hidden fields, not from the visible text boxes, so client
             // script must fill hfFromDate and hfToDate before the postback.
-            f<string, string, string> objUpload = new f<string, string, string>(ddlBranch.SelectedValue.ToString(), hfFromDate.Value, hfToDate.Value);
+            Tuple<string, string, string> objUpload = new Tuple<string, string, string>(ddlBranch.SelectedValue.ToString(), hfFromDate.Value, hfToDate.Value);
 
             var jsonObjUpload = new JavaScriptSerializer().Serialize(objUpload);
 
@@ -96,7 +95,7 @@ namespace LorbeVel
 
         public void PopulateVoucher()
         {
-            h<string, string, string> objUpload = new h<string, string, string>(ddlBranch.SelectedValue.ToString(), hfFromDate.Value, hfToDate.Value);
+            Tuple<string, string, string> objUpload = new Tuple<string, string, string>(ddlBranch.SelectedValue.ToString(), hfFromDate.Value, hfToDate.Value);
 
             var jsonObjUpload = new JavaScriptSerializer().Serialize(objUpload);
 

@@ -38,7 +38,7 @@ namespace LorbeVel
         }
         public void BindBranch()
         {
-            d<string> id = new d<string>(strUserID);
+            Tuple<string> id = new Tuple<string>(strUserID);
             JavaScriptSerializer js = new JavaScriptSerializer();
             string json = js.Serialize(id);
             using HttpClient client = new HttpClient();
@@ -57,7 +57,7 @@ namespace LorbeVel
         }
         public void TransferStockInout()
         {
-            f<string, string, string> transfer = new f<string, string, string>(ddlBranch.SelectedValue.ToString(), hfFromDate.Value, hfToDate.Value);
+            Tuple<string, string, string> transfer = new Tuple<string, string, string>(ddlBranch.SelectedValue.ToString(), hfFromDate.Value, hfToDate.Value);
             JavaScriptSerializer js = new JavaScriptSerializer();
             string json = js.Serialize(transfer);
             using HttpClient client = new HttpClient();

@@ -12,7 +12,7 @@ var data = JsonSerializer.Deserialize<Data>(File.ReadAllText(Path.Combine(AppCon
 static DateOnly? Date(string? s) =>
     DateOnly.TryParseExact(s, "yyyy-MM-dd", CultureInfo.InvariantCulture, DateTimeStyles.None, out var d) ? d : null;
 
-// The bodies are g(from, to), or f and h (branch id, from, to).
+// The bodies are the pages' tuples: (from, to), or (branch id, from, to).
 IResult InRange(Body b, Func<string?, DateOnly, DateOnly, object> answer)
 {
     var (branch, from, to) = b.Item3 == null ? (null, b.Item1, b.Item2) : (b.Item1, b.Item2, b.Item3);
