@@ -60,7 +60,6 @@ namespace LorbeVel
 
         public void ExportData(DataTable Dt, string action, string filename)
         {
-            Export oExport = new Export();
             switch (action)
             {
                 case "EXCEL":

@@ -116,8 +116,6 @@ namespace LorbeVel
 
         public void ExportData(DataTable Dt, string action, string filename)
         {
-            Export ts = new Export();
-            int PageNo = 1;
             switch (action)
             {
                 case "EXCEL":
@@ -125,9 +123,9 @@ namespace LorbeVel
                     // Rendering a detached GridView to HTML produces a table that Excel opens from
                     // the .xls download; no page form is involved, so RenderControl is called
                     // directly on it.
-                    var GridView = new GridView();
-                    GridView.DataSource = Dt;
-                    GridView.DataBind();
+                    var gv = new GridView();
+                    gv.DataSource = Dt;
+                    gv.DataBind();
 
                     Response.ClearContent();
                     // DateTime.Now.ToString() uses the server culture, so the file name can
@@ -137,7 +135,7 @@ namespace LorbeVel
                     Response.ContentType = "application/excel";
                     var sw = new StringWriter();
                     var htw = new HtmlTextWriter(sw);
-                    GridView.RenderControl(htw);
+                    gv.RenderControl(htw);
 
                     Response.Write(sw.ToString());
                     // Response.End aborts the request thread by throwing ThreadAbortException, so
@@ -168,7 +166,7 @@ namespace LorbeVel
                         doc.Add(titlePara);
 
 
-                        Font Ftext = FontFactory.GetFont("ARIAL", (float)(7));
+                        Font Ftext = FontFactory.GetFont("ARIAL", 7);
 
                         DataTable dt = Dt;
 
@@ -177,20 +175,20 @@ namespace LorbeVel
                         {
                             // The table has one column per DataTable column; a table with zero
                             // columns gives a PdfPTable with no columns.
-                            var _with1 = new PdfPTable(dt.Columns.Count);
+                            var table = new PdfPTable(dt.Columns.Count);
 
                             PdfPCell c1 = null;
 
                             for (int i = 0; i <= dt.Columns.Count - 1; i++)
                             {
-                                Font ft = FontFactory.GetFont("Helvetica", (float)(8), (int)Font.BOLD, BaseColor.White);
-                                PdfPCell cell = new PdfPCell(new Phrase((dt.Columns[i].ColumnName), ft));
+                                Font ft = FontFactory.GetFont("Helvetica", 8, Font.BOLD, BaseColor.White);
+                                PdfPCell cell = new PdfPCell(new Phrase(dt.Columns[i].ColumnName, ft));
 
                                 cell.HorizontalAlignment = Element.ALIGN_CENTER;
                                 cell.VerticalAlignment = Element.ALIGN_MIDDLE;
                                 cell.BackgroundColor = new BaseColor(158, 81, 0);
 
-                                _with1.AddCell(cell);
+                                table.AddCell(cell);
                             }
                             // Cells are added row by row in column order; PdfPTable wraps to a new
                             // row after every Columns.Count cells, so the header cells above must
@@ -200,11 +198,11 @@ namespace LorbeVel
                                 for (int j = 0; j <= dt.Columns.Count - 1; j++)
                                 {
                                     c1 = new PdfPCell(new Phrase(new Chunk(dt.Rows[i][j].ToString(), Ftext)));
-                                    _with1.AddCell(c1);
+                                    table.AddCell(c1);
                                 }
                             }
 
-                            doc.Add(_with1);
+                            doc.Add(table);
                         }
 
                         doc.Close();
