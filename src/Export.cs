@@ -49,7 +49,7 @@ public class Export
             if (dt != null)
             {
 
-                PdfPTable HeaderTable = new PdfPTable(dt.Columns.Count);
+                PdfPTable table = new PdfPTable(dt.Columns.Count);
                 PdfPCell cell = null;
                 for (int k = 0; k < dt.Columns.Count; k++)
                 {
@@ -58,7 +58,7 @@ public class Export
                     cell1.HorizontalAlignment = Element.ALIGN_CENTER;
                     cell1.VerticalAlignment = Element.ALIGN_MIDDLE;
                     cell1.BackgroundColor = new BaseColor(158, 81, 0);
-                    HeaderTable.AddCell(cell1);
+                    table.AddCell(cell1);
                 }
 
                 for (int i = 0; i < dt.Rows.Count; i++)  //dt.Rows.Count = no.of rows
@@ -70,13 +70,13 @@ public class Export
 
                         cell = new PdfPCell(new Phrase(new Chunk(dt.Rows[i][j].ToString(), font)));
 
-                        HeaderTable.AddCell(cell);
+                        table.AddCell(cell);
                     }
 
                 }
 
 
-                document.Add(HeaderTable);
+                document.Add(table);
             }
 
             document.Close();

@@ -28,7 +28,7 @@ namespace LorbeVel
 
         private void populateDDLReportType()
         {
-            string jsonlanguage = @"[
+            string jsonReportTypes = @"[
 {
 	""Name"":""All"",
 	""Value"":""All""
@@ -43,7 +43,7 @@ namespace LorbeVel
 },
 ]";
             
-                DataTable dt = JsonConvert.DeserializeObject<DataTable>(jsonlanguage);
+                DataTable dt = JsonConvert.DeserializeObject<DataTable>(jsonReportTypes);
                 ddlReportType.DataTextField = "Name";
                 ddlReportType.DataValueField = "Value";
                 ddlReportType.DataSource = dt;
@@ -139,7 +139,7 @@ namespace LorbeVel
                         DataTable dt = Dt;
                         if (dt != null)
                         {
-                            PdfPTable HeaderTable = new PdfPTable(dt.Columns.Count);
+                            PdfPTable table = new PdfPTable(dt.Columns.Count);
                             PdfPCell cell = null;
                             for (int k = 0; k < dt.Columns.Count; k++)
                             {
@@ -148,7 +148,7 @@ namespace LorbeVel
                                 cell1.HorizontalAlignment = Element.ALIGN_CENTER;
                                 cell1.VerticalAlignment = Element.ALIGN_MIDDLE;
                                 cell1.BackgroundColor = new BaseColor(158, 81, 0);
-                                HeaderTable.AddCell(cell1);
+                                table.AddCell(cell1);
                             }
 
                             for (int i = 0; i < dt.Rows.Count; i++)  //dt.Rows.Count = no.of rows
@@ -160,13 +160,13 @@ namespace LorbeVel
 
                                     cell = new PdfPCell(new Phrase(new Chunk(dt.Rows[i][jj].ToString(), font)));
 
-                                    HeaderTable.AddCell(cell);
+                                    table.AddCell(cell);
                                 }
 
                             }
 
 
-                            document.Add(HeaderTable);
+                            document.Add(table);
                         }
 
                         document.Close();

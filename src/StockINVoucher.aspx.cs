@@ -99,8 +99,8 @@ namespace LorbeVel
                                 PdfPCell cell = null;
                                 for (int i = 0; i < dtblTable.Columns.Count; i++)
                                 {
-                                    iTextSharp.text.Font TimesRoman = iTextSharp.text.FontFactory.GetFont("Helvetica", 8f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.White);
-                                    PdfPCell cell1 = new PdfPCell(new Phrase(dtblTable.Columns[i].ColumnName, TimesRoman));
+                                    iTextSharp.text.Font headerFont = iTextSharp.text.FontFactory.GetFont("Helvetica", 8f, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.White);
+                                    PdfPCell cell1 = new PdfPCell(new Phrase(dtblTable.Columns[i].ColumnName, headerFont));
                                     cell1.HorizontalAlignment = PdfPCell.ALIGN_CENTER;
                                     cell1.VerticalAlignment = PdfPCell.ALIGN_MIDDLE;
                                     cell1.BackgroundColor = new BaseColor(158, 81, 0);
